@@ -3,6 +3,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
     using System;
     using System.Drawing;
     using System.Configuration;
+    using Agilent.MassSpectrometry.DataAnalysis.Common.Config;
     /// <summary>
     /// Static facade over the per-user settings for the calibration curve pane. It cannot be
     /// instantiated. Each getter returns the stored value or the default given to GetUserValue, and

@@ -6,6 +6,7 @@ using System.IO;
 using System.Text;
 using System.Xml;
 using System.Xml.XPath;
+using Agilent.MassSpectrometry.DataAnalysis.Common.Config;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
 {

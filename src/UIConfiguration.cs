@@ -10,6 +10,7 @@ using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
+using Agilent.MassSpectrometry.DataAnalysis.Common.Config;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Drawing;
 using System.Globalization;
+using Agilent.MassSpectrometry.DataAnalysis.Common.Config;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
 {

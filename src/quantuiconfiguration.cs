@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using Agilent.MassSpectrometry.DataAnalysis.Common.Config;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration {
    /// <summary>
