@@ -633,13 +633,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
                 if (config == null)
                     return null;
 
-                return config.GetString(GroupName, GeneralSectionName, SettingName.LastBatchFolder);
+                return config.GetString(GroupName, GeneralSectionName, SettingName.LastMethodFolder);
             }
             set
             {
                 AppConfiguration config = AppConfiguration.GetUserConfiguration();
                 if (config != null)
-                    config.SetString(GroupName, GeneralSectionName, SettingName.LastBatchFolder, value);
+                    config.SetString(GroupName, GeneralSectionName, SettingName.LastMethodFolder, value);
             }
         }
 
