@@ -1,0 +1,29 @@
+using System;
+using System.Configuration;
+using System.IO;
+
+namespace QuantUIConfiguration.Tests
+{
+    /// <summary>
+    /// Every test class derives from this, so the per-user store lives in a new temporary folder
+    /// (the application-data folder follows XDG_CONFIG_HOME under Mono) before the first test runs.
+    /// </summary>
+    public abstract class UserStoreTest
+    {
+        protected static readonly string UserConfigFolder =
+            Path.Combine(Path.GetTempPath(), "QuantUIConfiguration.Tests." + Guid.NewGuid().ToString("N"));
+
+        static UserStoreTest()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", UserConfigFolder);
+        }
+
+        /// <summary>Opens a configuration file apart from the store, as a second run or another program would.</summary>
+        protected static Configuration OpenFile(string path)
+        {
+            ExeConfigurationFileMap map = new ExeConfigurationFileMap();
+            map.ExeConfigFilename = path;
+            return ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
+        }
+    }
+}
