@@ -138,7 +138,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Common.Config
         private void Save()
         {
             Directory.CreateDirectory(Path.GetDirectoryName(m_config.FilePath));
-            m_config.Save(ConfigurationSaveMode.Modified);
+            m_config.Save(ConfigurationSaveMode.Full);
         }
     }
 }

@@ -19,6 +19,7 @@ namespace QuantUIConfiguration.Tests
         [Fact]
         public void TypedUserValuesAreSavedToTheUserFileAndReadBack()
         {
+            Assert.Equal("kept", UIConfiguration.GetUserValue("UI", "EarlierRun", "Text", "none"));
             UIConfiguration.SetUserValue("UI", Section, "Text", "hello");
             UIConfiguration.SetUserValue("UI", Section, "Flag", true);
             UIConfiguration.SetUserValue("UI", Section, "Count", 42);
@@ -36,10 +37,11 @@ namespace QuantUIConfiguration.Tests
             Assert.Equal(InstrumentType.MSMS, UIConfiguration.GetUserEnumValue("UI", Section, "Instrument", typeof(InstrumentType), InstrumentType.Any));
 
             // The next run opens the saved file anew.
-            var saved = (AppSettingsSection)OpenFile(Path.Combine(UserConfigFolder, "QuantUIConfiguration", "user.config"))
-                .GetSectionGroup("UI").Sections.Get(Section);
-            Assert.Equal("42", saved.Settings["Count"].Value);
-            Assert.Equal("MSMS", saved.Settings["Instrument"].Value);
+            var saved = OpenFile(UserConfigFile).GetSectionGroup("UI").Sections;
+            Assert.Equal("42", ((AppSettingsSection)saved.Get(Section)).Settings["Count"].Value);
+            Assert.Equal("MSMS", ((AppSettingsSection)saved.Get(Section)).Settings["Instrument"].Value);
+            // A section that this run read but did not change keeps what the earlier run saved.
+            Assert.Equal("kept", ((AppSettingsSection)saved.Get("EarlierRun")).Settings["Text"].Value);
         }
 
         [Fact]
