@@ -222,7 +222,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration {
                for (int ordinal = 0; ordinal < colorStrings.Length; ordinal++) {
                   // Each entry is converted in order, so the array index matches the position in
                   // the stored string.
-                  colors.Add((System.Drawing.Color)(converter.ConvertFromString(colorStrings[ordinal])));
+                  colors.Add((System.Drawing.Color)(converter.ConvertFromInvariantString(colorStrings[ordinal])));
                }
                return colors.ToArray();
             } else
@@ -243,7 +243,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration {
                   // trailing semicolon.
                   if (0 < builder.Length)
                      builder.Append(';');
-                  builder.Append(converter.ConvertToString(value[ordinal]));
+                  builder.Append(converter.ConvertToInvariantString(value[ordinal]));
                }
                colorsString = builder.ToString();
             }
@@ -272,7 +272,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration {
                var converter = System.ComponentModel.TypeDescriptor.GetConverter(typeof(System.Drawing.Color));
                var colors = new System.Collections.Generic.List<System.Drawing.Color>();
                for (int ordinal = 0; ordinal < colorStrings.Length; ordinal++) {
-                  colors.Add((System.Drawing.Color)(converter.ConvertFromString(colorStrings[ordinal])));
+                  colors.Add((System.Drawing.Color)(converter.ConvertFromInvariantString(colorStrings[ordinal])));
                }
                return colors.ToArray();
             } else
@@ -287,7 +287,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration {
                for (int ordinal = 0; ordinal < value.Length; ordinal++) {
                   if (0 < builder.Length)
                      builder.Append(';');
-                  builder.Append(converter.ConvertToString(value[ordinal]));
+                  builder.Append(converter.ConvertToInvariantString(value[ordinal]));
                }
                colorsString = builder.ToString();
             }
@@ -343,7 +343,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration {
                var converter = System.ComponentModel.TypeDescriptor.GetConverter(typeof(System.Drawing.Color));
                var colors = new System.Collections.Generic.List<System.Drawing.Color>();
                for (int ordinal = 0; ordinal < colorStrings.Length; ordinal++) {
-                  colors.Add((System.Drawing.Color)(converter.ConvertFromString(colorStrings[ordinal])));
+                  colors.Add((System.Drawing.Color)(converter.ConvertFromInvariantString(colorStrings[ordinal])));
                }
                return colors.ToArray();
             } else
@@ -358,7 +358,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration {
                for (int ordinal = 0; ordinal < value.Length; ordinal++) {
                   if (0 < builder.Length)
                      builder.Append(';');
-                  builder.Append(converter.ConvertToString(value[ordinal]));
+                  builder.Append(converter.ConvertToInvariantString(value[ordinal]));
                }
                colorsString = builder.ToString();
             }

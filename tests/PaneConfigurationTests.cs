@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration;
@@ -169,6 +170,19 @@ namespace QuantUIConfiguration.Tests
 
             SampleDataConfiguration.SignalColors = null;
             Assert.Equal(SampleDataConfiguration.DefaultSignalColors, SampleDataConfiguration.SignalColors);
+
+            // A colour kept as its components reads back whatever the culture's list separator.
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                SampleDataConfiguration.SignalColors = new[] { Color.FromArgb(10, 20, 30), Color.Red };
+                Assert.Equal(new[] { Color.FromArgb(10, 20, 30), Color.Red }, SampleDataConfiguration.SignalColors);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
     }
 }
