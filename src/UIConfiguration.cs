@@ -352,7 +352,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
                     // stored as their components.
                     return (Color)converter.ConvertFrom(null, CultureInfo.InvariantCulture, s);
                 }
-                catch (NotSupportedException ex)
+                catch (Exception ex)
                 {
                     Trace.WriteLineIf(ts.TraceError, "Invalid configuration: Group=" + group
                         + ", Section=" + section + ", Setting=" + setting + "\r\n" + ex, CatError);
@@ -1526,6 +1526,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
                 return;
 
             AppConfiguration appConfig = AppConfiguration.GetUserConfiguration();
+            if (appConfig == null)
+                return;
+
             // Every key in the source section is written to the user configuration. Existing user
             // keys that are absent from the source are kept.
             foreach (KeyValueConfigurationElement kvce in fromSection.Settings)
