@@ -76,17 +76,17 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
                 }
                 dictionary[category] = format;
 
-                XPathNodeIterator it2 = it.Current.Select("Column");
+                XPathNodeIterator columnIt = it.Current.Select("Column");
 
-                while (it2.MoveNext())
+                while (columnIt.MoveNext())
                 {
                     // The text of each Column element is a column name. It gets its own configured
                     // format, or else the category's format.
-                    string name = it2.Current.Value;
-                    string format2 = UIConfiguration.GetColumnNumberFormat(name);
-                    if (!String.IsNullOrEmpty(format2))
+                    string name = columnIt.Current.Value;
+                    string columnFormat = UIConfiguration.GetColumnNumberFormat(name);
+                    if (!String.IsNullOrEmpty(columnFormat))
                     {
-                        dictionary[name] = format2;
+                        dictionary[name] = columnFormat;
                     }
                     else
                     {
@@ -119,15 +119,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
                     {
                         dictionary[prefix + "." + category] = format;
 
-                        it2 = it.Current.Select("Column");
-                        while (it2.MoveNext())
+                        columnIt = it.Current.Select("Column");
+                        while (columnIt.MoveNext())
                         {
-                            string name = it2.Current.Value;
+                            string name = columnIt.Current.Value;
                             string cat = prefix + "." + name;
-                            string format2 = UIConfiguration.GetColumnNumberFormat(name, iType);
-                            if (!String.IsNullOrEmpty(format2))
+                            string columnFormat = UIConfiguration.GetColumnNumberFormat(name, iType);
+                            if (!String.IsNullOrEmpty(columnFormat))
                             {
-                                dictionary[cat] = format2;
+                                dictionary[cat] = columnFormat;
                             }
                             else
                             {

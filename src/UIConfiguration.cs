@@ -115,16 +115,16 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
         /// <returns>The value retrieved from the configuration or the default value.</returns>
         public static Enum GetUserEnumValue(string group, string section, string settings, Type type, Enum defaultValue)
         {
-            string sss = GetUserValue(group, section, settings, null);
+            string value = GetUserValue(group, section, settings, null);
             // Both null and empty text give the default without attempting a parse.
-            if (string.IsNullOrEmpty(sss))
+            if (string.IsNullOrEmpty(value))
                 return defaultValue;
 
             try
             {
                 // Parsing ignores case. Enum.Parse also accepts a numeric string, so a number
                 // stored here comes back as that enum value even if no named member has it.
-                return (Enum)Enum.Parse(type, sss, true);
+                return (Enum)Enum.Parse(type, value, true);
             }
             catch (ArgumentException ex)
             {
@@ -1307,14 +1307,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
             get
             {
                 AppConfiguration config = AppConfiguration.GetUserConfiguration();
-                string sss = (config != null) ? config.GetString(GroupName, GeneralSectionName, SettingName.WindowPosition) : null;
+                string position = (config != null) ? config.GetString(GroupName, GeneralSectionName, SettingName.WindowPosition) : null;
                 try
                 {
-                    if (sss != null)
+                    if (position != null)
                     {
                         TypeConverter converter = TypeDescriptor.GetConverter(typeof(Rectangle));
                         // RectangleConverter reads the invariant text written by the setter.
-                        return (Rectangle)converter.ConvertFrom(null, CultureInfo.InvariantCulture, sss);
+                        return (Rectangle)converter.ConvertFrom(null, CultureInfo.InvariantCulture, position);
                     }
                 }
                 catch (NotSupportedException ex)
