@@ -736,10 +736,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
         {
             get
             {
-                // The cast picks the string overload of GetUserValue. A bare null could not select
-                // an overload. The default is null, so callers must handle the case where no page
-                // settings were ever saved.
-                return UIConfiguration.GetUserValue(GroupName, SectionName, SettingName.PrintPageSettings, (string)null);
+                // The default is null, so callers must handle the case where no page settings were
+                // ever saved.
+                return UIConfiguration.GetUserValue(GroupName, SectionName, SettingName.PrintPageSettings, null);
             }
             set
             {

@@ -53,7 +53,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
 				return UIConfiguration.GetUserValue(GroupName,
 					SectionName,
 					SettingName.PrintPageSettings,
-					(string)null);
+					null);
 			}
 
 			set

@@ -154,7 +154,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
             {
                 // Null means no page settings were saved. This class does not parse the string's
                 // content.
-                return UIConfiguration.GetUserValue(GroupName, SectionName, SettingName.PrintPageSettings, (string)null);
+                return UIConfiguration.GetUserValue(GroupName, SectionName, SettingName.PrintPageSettings, null);
             }
             set
             {

@@ -1212,7 +1212,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
                 {
                     ImageFormatConverter converter = new ImageFormatConverter();
                     config.SetString(GroupName, GraphicsSectionName, SettingName.ExportGraphicsImageFormat, 
-                        (string)converter.ConvertToString(null, CultureInfo.InvariantCulture, value));
+                        converter.ConvertToString(null, CultureInfo.InvariantCulture, value));
                 }
             }
         }
@@ -1337,7 +1337,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
                 if (config != null)
                 {
                     TypeConverter converter = TypeDescriptor.GetConverter(typeof(Rectangle));
-                    config.SetString(GroupName, GeneralSectionName, SettingName.WindowPosition, (string)converter.ConvertToString(null, CultureInfo.InvariantCulture, value));
+                    config.SetString(GroupName, GeneralSectionName, SettingName.WindowPosition, converter.ConvertToString(null, CultureInfo.InvariantCulture, value));
                 }
             }
         }
