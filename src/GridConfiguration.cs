@@ -61,8 +61,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
             sb.AppendFormat(CultureInfo.InvariantCulture, SettingName.SampleType_Hidden, sampleType);
             // The key is "SampleType.{type}.Hidden", for example "SampleType.Blank.Hidden" for
             // sampleType "Blank".
-            bool hidden = (null != config) ? config.GetValue(GroupName, LocalSectionName, sb.ToString(), false) : false;
-            return hidden;
+            return (null != config) ? config.GetValue(GroupName, LocalSectionName, sb.ToString(), false) : false;
 		}
 
 		public static string GetSampleTypeCaption(string sampleType)
@@ -335,9 +334,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
         public static string GetColumnAction(string relationName, string columnName)
         {
             // Always reads the shared "TableSettings" section, whatever grid is asking.
-            const string sectionName = "TableSettings";
-			string action = GetColumnText(sectionName, relationName, columnName, SettingName.Action);
-			return action;
+			return GetColumnText(LocalSectionName, relationName, columnName, SettingName.Action);
         }
 
         public static string[] GetVisibleColumns(string sectionName, string relationName, string[] defaultValues)

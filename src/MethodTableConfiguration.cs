@@ -142,9 +142,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
         {
             get
             {
-                double result = UIConfiguration.GetUserValue(GroupName, SectionName,
+                return UIConfiguration.GetUserValue(GroupName, SectionName,
                     SettingName.GenieIntegratorDefaultThreshold, 18.0);
-                return result;
             }
         }
 
@@ -156,9 +155,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
         {
             get
             {
-                double result = UIConfiguration.GetUserValue(GroupName, SectionName,
+                return UIConfiguration.GetUserValue(GroupName, SectionName,
                     SettingName.GenieIntegratorDefaultPeakWidth, 0.020);
-                return result;
             }
         }
 
@@ -170,9 +168,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
         {
             get
             {
-                double result = UIConfiguration.GetUserValue(GroupName, SectionName,
+                return UIConfiguration.GetUserValue(GroupName, SectionName,
                     SettingName.GenieIntegratorDefaultAreaReject, 1.0);
-                return result;
             }
         }
 
@@ -184,9 +181,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
         {
             get
             {
-                bool result = UIConfiguration.GetUserValue(GroupName, SectionName,
+                return UIConfiguration.GetUserValue(GroupName, SectionName,
                     SettingName.GenieIntegratorDefaultShoulderDetection, false);
-                return result;
             }
         }
 
